@@ -1,0 +1,53 @@
+namespace ModuleSupport
+{
+    using System;
+    using System.Runtime.Serialization;
+    using System.Security;
+
+    [Serializable]
+    internal class ModuleLoadExceptionHandlerException : ModuleLoadException
+    {
+        // Fields
+        private Exception nestedExceptionValue;
+        private const string formatString = "\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n";
+
+        // Methods
+        protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            this.NestedException = (Exception)info.GetValue("NestedException", typeof(Exception));
+        }
+
+        public ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
+        {
+            this.NestedException = nestedException;
+        }
+
+        [SecurityCritical]
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("NestedException", this.NestedException, typeof(Exception));
+        }
+
+        public override string ToString()
+        {
+            string str = (base.InnerException != null) ? base.InnerException.ToString() : string.Empty;
+            string str2 = (this.NestedException != null) ? this.NestedException.ToString() : string.Empty;
+            object[] args = new object[] { base.GetType(), (base.Message != null) ? base.Message : string.Empty, (str != null) ? str : string.Empty, (str2 != null) ? str2 : string.Empty };
+            return string.Format(formatString, args);
+        }
+
+        // Properties
+        public Exception NestedException
+        {
+            get
+            {
+                return this.nestedExceptionValue;
+            }
+            set
+            {
+                this.nestedExceptionValue = value;
+            }
+        }
+    }
+}
