@@ -115,6 +115,13 @@ Pixels			= 1 << 2
 
 public delegate void ChangeEventHandler( object sender, ChangeEventArgs e );
 
+public class ChangeEventArgs : EventArgs
+{
+	private ChangeType m_Type;
+	public ChangeEventArgs( ChangeType type ) { m_Type = type; }
+	public ChangeType ChangeType { get { return m_Type; } }
+}	// ChangeEventArgs
+
 // ----------------------------------------------------------------------------
 // ChangeType
 // Constants used in the Change event parameter
@@ -321,6 +328,16 @@ HitObject			= 1 << 0
 
 public delegate void ExportEventHandler( object sender, ExportEventArgs e );
 
+public class ExportEventArgs : EventArgs
+{
+	private int m_Number;
+	private ExportState m_State;
+	public ExportEventArgs( int number, ExportState state ) { m_Number = number; m_State = state; }
+	public int Number { get { return m_Number; } }
+	// A handler sets Skip to leave the object out of the export
+	public ExportState State { get { return m_State; } set { m_State = value; } }
+}	// ExportEventArgs
+
 // ----------------------------------------------------------------------------
 // ExportFlags
 // Constants exporting options
@@ -462,6 +479,14 @@ Under		= 1
 
 public delegate void HitObjectEventHandler( object sender, HitObjectEventArgs e );
 
+public class HitObjectEventArgs : EventArgs
+{
+	private int m_X, m_Y;
+	public HitObjectEventArgs( int x, int y ) { m_X = x; m_Y = y; }
+	public int X { get { return m_X; } }
+	public int Y { get { return m_Y; } }
+}	// HitObjectEventArgs
+
 // ----------------------------------------------------------------------------
 // HitTestFlags
 // Hit Test options
@@ -509,6 +534,14 @@ Enter				= 0
 // Handler of the OnHotSpot event
 
 public delegate void HotSpotEventHandler( object sender, HotSpotEventArgs e );
+
+public class HotSpotEventArgs : HitObjectEventArgs
+{
+	private HotSpot m_State;
+	public HotSpotEventArgs( int x, int y, HotSpot state ) : base( x, y ) { m_State = state; }
+	// A handler sets UserCursor to keep its own cursor
+	public HotSpot State { get { return m_State; } set { m_State = value; } }
+}	// HotSpotEventArgs
 
 // ----------------------------------------------------------------------------
 // IEventSink

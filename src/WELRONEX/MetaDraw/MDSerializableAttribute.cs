@@ -1,0 +1,11 @@
+using System;
+
+namespace WELRONEX.MetaDraw
+{
+	// Marks the properties that SaveData writes and LoadData reads back
+	[AttributeUsage(AttributeTargets.Property)]
+	public class MDSerializableAttribute : Attribute
+	{
+	}	// MDSerializableAttribute
+
+}	// WELRONEX.MetaDraw namespace
