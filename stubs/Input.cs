@@ -61,7 +61,7 @@ namespace WELRONEX.MetaDraw
 				if ( (!o.Visible && w.bInvisible == 0) || !which( o ) ) continue;
 				RectangleF r = RectF( m, Bounds( o ) );
 				r.Inflate( w.iHitSensitivity, w.iHitSensitivity );
-				if ( r.Contains( pt ) ) return o;
+				if ( pt.X >= r.Left && pt.X <= r.Right && pt.Y >= r.Top && pt.Y <= r.Bottom ) return o;
 			}
 			return null;
 		}
