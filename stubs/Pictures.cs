@@ -227,7 +227,12 @@ namespace WELRONEX.MetaDraw
 				d.SetData( DataFormats.Bitmap, RasterOf( p ) );
 				moved |= (int)ClipboardFormat.Bitmap;
 			}
-			if ( moved != 0 ) Clipboard.SetDataObject( d, true );
+			if ( moved == 0 ) return 0;
+			Clipboard.SetDataObject( d, true );
+			// Only what the clipboard holds now has moved (Mono's clipboard carries no bitmaps)
+			IDataObject r = Clipboard.GetDataObject();
+			if ( r == null || !r.GetDataPresent( CF_METADRAW ) ) moved &= ~(int)ClipboardFormat.MetaDraw;
+			if ( r == null || !r.GetDataPresent( DataFormats.Bitmap ) ) moved &= ~(int)ClipboardFormat.Bitmap;
 			return moved;
 		}
 
@@ -292,7 +297,7 @@ namespace WELRONEX.MetaDraw
 			if ( p == null ) { p = Picture( w, new List<MDObj>() ); SetImage( w, p ); }
 			if ( p == w.pCurrentPicture ) Mod( w );
 			p.Objects.AddRange( added );
-			if ( p == w.pCurrentPicture ) Fire( w, ChangeType.Added );
+			if ( p == w.pCurrentPicture ) { w.pCurrent = added[added.Count - 1]; w.bCurSelected = false; Fire( w, ChangeType.Added ); }
 			Inv( w );
 			return added.Count;
 		}
