@@ -7,6 +7,12 @@ namespace MetaDraw.Tests
 {
     public class ObjectTests
     {
+        static ObjHandle Add(MD d, ObjectTypes type)
+        {
+            d.AddObject(type);
+            return d.Current;
+        }
+
         static Point Center(MD d)
         {
             return new Point(d.LogicToClientX((d.ObjLeft + d.ObjRight) / 2), d.LogicToClientY((d.ObjTop + d.ObjBottom) / 2));
@@ -18,10 +24,8 @@ namespace MetaDraw.Tests
             using (Host h = new Host())
             {
                 MD d = h.Draw;
-                d.AddObject(ObjectTypes.Rectangle);
-                ObjHandle a = d.Current;
-                d.AddObject(ObjectTypes.Ellipse);
-                ObjHandle b = d.Current;
+                ObjHandle a = Add(d, ObjectTypes.Rectangle);
+                ObjHandle b = Add(d, ObjectTypes.Ellipse);
                 d.LineColor = Color.Red;
                 d.Current = a;
                 Assert.Equal(Color.Black.ToArgb(), d.LineColor.ToArgb());
@@ -67,10 +71,8 @@ namespace MetaDraw.Tests
             using (Host h = new Host())
             {
                 MD d = h.Draw;
-                d.AddObject(ObjectTypes.Rectangle);
-                ObjHandle a = d.Current;
-                d.AddObject(ObjectTypes.Ellipse);
-                ObjHandle b = d.Current;
+                ObjHandle a = Add(d, ObjectTypes.Rectangle);
+                ObjHandle b = Add(d, ObjectTypes.Ellipse);
                 Assert.NotEqual(a, b);
                 Assert.Equal(2, d.get_ObjCount(ObjHandle.MainContainer));
                 Assert.Equal(1, d.ObjNumber);
@@ -121,13 +123,11 @@ namespace MetaDraw.Tests
             {
                 MD d = h.Draw;
                 d.PicWidth = 2000;                      // new objects are 1000 wide, 500 high
-                d.AddObject(ObjectTypes.Rectangle);
-                ObjHandle a = d.Current;
+                ObjHandle a = Add(d, ObjectTypes.Rectangle);
                 d.Action(Actions.RotateRight);
                 Assert.Equal(new[] { 750, 0, 1250, 1000 }, new[] { d.ObjLeft, d.ObjTop, d.ObjRight, d.ObjBottom });
                 d.Action(Actions.RotateLeft);
-                d.AddObject(ObjectTypes.Ellipse);
-                ObjHandle b = d.Current;
+                ObjHandle b = Add(d, ObjectTypes.Ellipse);
                 Assert.Equal(2, d.ArrangeObjects(100));
                 Assert.Equal(1500 + 100, d.ObjLeft);
                 d.Current = a;
@@ -171,13 +171,10 @@ namespace MetaDraw.Tests
             {
                 MD d = h.Draw;
                 d.PicWidth = 2000;
-                d.AddObject(ObjectTypes.Rectangle);
-                ObjHandle a = d.Current;
-                d.AddObject(ObjectTypes.Ellipse);
-                ObjHandle b = d.Current;
+                ObjHandle a = Add(d, ObjectTypes.Rectangle);
+                ObjHandle b = Add(d, ObjectTypes.Ellipse);
                 d.ArrangeObjects(400);
-                d.AddObject(ObjectTypes.Text);
-                ObjHandle label = d.Current;
+                ObjHandle label = Add(d, ObjectTypes.Text);
                 d.CreateLink(a, b, LinkType.Straight);
                 ObjHandle link = d.Current;
                 Assert.Equal(ObjectTypes.Link, d.ObjType);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 using WELRONEX.MetaDraw;
 using MD = WELRONEX.MetaDraw.MetaDraw;
@@ -98,6 +99,9 @@ namespace MetaDraw.Tests
                     d.ObjPicture = null;
                     Assert.Equal(0, d.LoadPicture(bmp, PictureSource.ByCurrent));
                     Assert.Equal(Color.Lime.ToArgb(), h.Pixel(d.LogicToClientX(300), d.LogicToClientY(300)).ToArgb());
+                    d.LoadPicture(bmp, PictureSource.MouseCursor);
+                    d.MousePointer = MousePointer.User;
+                    Assert.NotSame(System.Windows.Forms.Cursors.Default, d.Cursor);
                 }
             }
         }
@@ -228,6 +232,15 @@ namespace MetaDraw.Tests
                         other.Draw.BorderStyle, other.Draw.PictureImage.Type });
 
                 Assert.ThrowsAny<SerializationException>(() => other.Draw.LoadData(new MemoryStream(new byte[] { 1, 2, 3, 4 })));
+                // A setting saved by a version that had a property this one lacks is passed over
+                MemoryStream old = new MemoryStream();
+                BinaryFormatter f = new BinaryFormatter();
+                f.Serialize(old, new MDStreamHeader(2, ""));
+                f.Serialize(old, new MDStreamData("RetiredSetting", 5));
+                f.Serialize(old, new MDStreamData("GridWidth", 40));
+                old.Position = 0;
+                other.Draw.LoadData(old);
+                Assert.Equal(40, other.Draw.GridWidth);
             }
         }
     }

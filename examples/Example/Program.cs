@@ -18,7 +18,7 @@ static class Program
         draw.AutoScale = WELRONEX.MetaDraw.AutoScaleMode.FitToWindow;
         draw.GridShow = GridView.Under;
         draw.GridColor = Color.LightGray;
-        draw.EditMode = EditMode.Edit;
+        draw.EditMode = EditMode.Rectangle;
         form.Controls.Add(draw);
 
         // Attributes set after AddObject apply to the new (current) object
@@ -47,6 +47,7 @@ static class Program
         // Typed characters go into the text object, which is current again
         draw.Current = text;
         draw.Change += (s, e) => form.Text = "MetaDraw example: " + e.ChangeType;
+        draw.HitObject += (s, e) => form.Text = "MetaDraw example: HitObject at " + e.X + ", " + e.Y;
         Application.Run(form);
     }
 }
