@@ -192,10 +192,16 @@ namespace WELRONEX.MetaDraw
 			return MDS_OK;
 		}
 
-		// The MouseCursor picture as a cursor, or null
+		// The MouseCursor picture as a cursor, or null; made through an icon stream, which Mono's
+		// cursors take too
 		private static Cursor UserCursor( CMDrawWrapper w )
 		{
-			return (w.pMouseCursor != null) ? new Cursor( new Bitmap( RasterOf( w.pMouseCursor ), 32, 32 ).GetHicon() ) : null;
+			if ( w.pMouseCursor == null ) return null;
+			MemoryStream ms = new MemoryStream();
+			using ( Bitmap b = new Bitmap( RasterOf( w.pMouseCursor ), 32, 32 ) )
+				Icon.FromHandle( b.GetHicon() ).Save( ms );
+			ms.Position = 0;
+			return new Cursor( ms );
 		}
 
 		// Draws the picture into a device context
