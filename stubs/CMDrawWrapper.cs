@@ -103,6 +103,6 @@ namespace WELRONEX.MetaDraw
 	internal enum OBJ_COORD { X, Y, INV_X, INV_Y }
 
 	// Size selectors of adx
-	internal enum DrawingSizes { ALL, OBJECTS }
+	internal enum DrawingSizes { ALL }
 
 }	// WELRONEX.MetaDraw namespace

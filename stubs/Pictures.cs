@@ -21,10 +21,10 @@ namespace WELRONEX.MetaDraw
 		private static readonly byte[] MD_MAGIC = Encoding.ASCII.GetBytes( "MDRAW41\0" );
 		public const string CF_METADRAW = "MetaDraw Picture";
 
-		// The amount of data in a picture: its objects, and its raster with ALL
+		// The amount of data in a picture: its objects and its raster
 		public static int adx( CMDPicture p, int flags, DrawingSizes sel )
 		{
-			return (p == null) ? 0 : All( p.Objects ).Count() + ((sel == DrawingSizes.ALL && p.Raster != null) ? 1 : 0);
+			return (p == null) ? 0 : All( p.Objects ).Count() + ((p.Raster != null) ? 1 : 0);
 		}
 		public static int adx( uint hPic, int flags, DrawingSizes sel ) { return adx( adt( hPic ), flags, sel ); }
 

@@ -10,15 +10,14 @@ namespace WELRONEX.MetaDraw
 {
 	internal static class WindowsMessage
 	{
-		public const uint WM_PAINT = 0x000F, WM_ERASEBKGND = 0x0014, WM_SETCURSOR = 0x0020;
-		public const uint WM_KEYDOWN = 0x0100, WM_KEYUP = 0x0101, WM_CHAR = 0x0102;
+		public const uint WM_PAINT = 0x000F, WM_ERASEBKGND = 0x0014, WM_KEYDOWN = 0x0100, WM_KEYUP = 0x0101;
 		public const uint WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202;
 		public const uint WM_LBUTTONDBLCLK = 0x0203, WM_MOUSEWHEEL = 0x020A;
 	}
 
 	internal static class VKKeys
 	{
-		public const uint VK_BACK = 0x08, VK_LEFT = 0x25, VK_UP = 0x26, VK_RIGHT = 0x27, VK_DOWN = 0x28;
+		public const uint VK_LEFT = 0x25, VK_UP = 0x26, VK_RIGHT = 0x27, VK_DOWN = 0x28;
 	}
 
 	internal static class WindowsStyle
