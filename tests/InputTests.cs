@@ -67,7 +67,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J15_HitSensitivityAndEventMaskHoldBackHits()
+        public void J15_SensitivityEventMaskEditFlagsAndGrid()
         {
             using (Host h = new Host())
             {
@@ -82,7 +82,21 @@ namespace MetaDraw.Tests
                 Assert.Equal(1, hits);
                 d.EventMask = EventMasks.All & ~EventMasks.HitObject;
                 h.Send(WM_LBUTTONDOWN, right - 5, y);
+                h.Send(WM_LBUTTONUP, right - 5, y);
                 Assert.Equal(1, hits);
+
+                // Without the Move flag a drag in Edit mode selects but does not move
+                d.EditMode = EditMode.Edit;
+                d.EditFlags = EditFlags.Select;
+                int left = d.ObjLeft;
+                Drag(h, right - 5, y, right + 40, y);
+                Assert.True(d.ObjSelected);
+                Assert.Equal(left, d.ObjLeft);
+                // GridAlign snaps a drawn object to the grid
+                d.GridAlign = true;
+                d.EditMode = EditMode.Line;
+                Drag(h, 13, 17, 71, 93);
+                Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { d.ObjLeft % 20, d.ObjTop % 20, d.ObjRight % 20, d.ObjBottom % 20 });
             }
         }
 

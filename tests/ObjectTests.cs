@@ -117,6 +117,30 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
+        public void OverlapFlagsAndSelectionNavigation()
+        {
+            MD d = new MD();
+            ObjHandle a = Add(d, ObjectTypes.Rectangle);        // 250..750
+            d.PicLeft = d.PicTop = 400;
+            ObjHandle b = Add(d, ObjectTypes.Rectangle);        // 650..1150: partly over a
+            d.PicLeft = d.PicTop = 300;
+            d.PicWidth = d.PicHeight = 400;
+            ObjHandle c = Add(d, ObjectTypes.Ellipse);          // 400..600: inside a
+            Assert.Equal(1, d.ObjectsOverlappedBy(a, 0));
+            Assert.Equal(0, d.get_ObjCount(ObjHandle.Selected));
+            Assert.Equal(2, d.ObjectsOverlappedBy(a, OverlappedFlags.Partly | OverlappedFlags.Select));
+            Assert.Equal(2, d.get_ObjCount(ObjHandle.Selected));
+            ObjHandle[] order = { ObjHandle.Null, ObjHandle.Null, ObjHandle.Null, ObjHandle.Null, ObjHandle.Null };
+            ObjMove[] moves = { ObjMove.FirstSelected, ObjMove.NextSelected, ObjMove.NextSelected, ObjMove.LastSelected, ObjMove.PrevSelected };
+            for (int i = 0; i < moves.Length; i++)
+            {
+                d.ObjMove(moves[i]);
+                order[i] = d.Current;
+            }
+            Assert.Equal(new[] { b, c, ObjHandle.Null, c, b }, order);
+        }
+
+        [Fact]
         public void J6_ActionsChangeBoundsOrderAndCounts()
         {
             using (Host h = new Host())
