@@ -108,14 +108,7 @@ namespace WELRONEX.MetaDraw
 					// PictureImage's objects into the main picture, or a picture object of its raster
 					CMDPicture img = adt( (uint)w.hPicImage );
 					if ( img == null ) return;
-					List<MDObj> copy = CopyObjects( img.Objects );
-					if ( img.Raster != null )
-					{
-						MDObj o = NewObject( w, ObjectTypes.Picture, new Point( p.Left, p.Top ), new Point( p.Left + p.Width, p.Top + p.Height ) );
-						o.Image = new Bitmap( img.Raster );
-						copy.Add( o );
-					}
-					p.Objects.AddRange( copy );
+					Insert( w, img );
 					t = ChangeType.Added;
 					break;
 				}

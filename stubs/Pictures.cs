@@ -160,20 +160,9 @@ namespace WELRONEX.MetaDraw
 					SetImage( w, p );
 					break;
 				case PictureSource.PictureClip:
-					// Inserts the picture's objects (or a picture object of its raster), selected
 					if ( p == null ) { adf( w, ObjHandle.Selected ); break; }
 					Mod( w );
-					List<MDObj> copy = CopyObjects( p.Objects );
-					if ( p.Raster != null )
-					{
-						MDObj o = NewObject( w, ObjectTypes.Picture, new Point( p.Left, p.Top ), new Point( p.Left + p.Width, p.Top + p.Height ) );
-						o.Image = p.Raster;
-						copy.Add( o );
-					}
-					foreach ( MDObj o in All( w.pCurrentPicture.Objects ) ) o.Status &= ~(int)ObjStatus.Selected;
-					foreach ( MDObj o in copy ) { o.Parent = null; o.Status |= (int)ObjStatus.Selected; }
-					w.pCurrentPicture.Objects.AddRange( copy );
-					w.pCurrent = copy.FirstOrDefault();
+					Insert( w, p );
 					Fire( w, ChangeType.Added );
 					break;
 				case PictureSource.ByCurrent:
@@ -190,6 +179,22 @@ namespace WELRONEX.MetaDraw
 			}
 			Inv( w );
 			return MDS_OK;
+		}
+
+		// Inserts a picture's objects (or a picture object of its raster) into the main picture, selected
+		internal static void Insert( CMDrawWrapper w, CMDPicture p )
+		{
+			List<MDObj> copy = CopyObjects( p.Objects );
+			if ( p.Raster != null )
+			{
+				MDObj o = NewObject( w, ObjectTypes.Picture, new Point( p.Left, p.Top ), new Point( p.Left + p.Width, p.Top + p.Height ) );
+				o.Image = p.Raster;
+				copy.Add( o );
+			}
+			foreach ( MDObj o in All( w.pCurrentPicture.Objects ) ) o.Status &= ~(int)ObjStatus.Selected;
+			foreach ( MDObj o in copy ) { o.Parent = null; o.Status |= (int)ObjStatus.Selected; }
+			w.pCurrentPicture.Objects.AddRange( copy );
+			w.pCurrent = copy.FirstOrDefault();
 		}
 
 		// The MouseCursor picture as a cursor, or null; made through an icon stream, which Mono's
