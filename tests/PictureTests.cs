@@ -232,6 +232,11 @@ namespace MetaDraw.Tests
                         other.Draw.BorderStyle, other.Draw.PictureImage.Type });
 
                 Assert.ThrowsAny<SerializationException>(() => other.Draw.LoadData(new MemoryStream(new byte[] { 1, 2, 3, 4 })));
+                // A file that fails to load is closed again
+                string bad = Path.Combine(dir, "bad.bin");
+                File.WriteAllBytes(bad, new byte[] { 1, 2, 3, 4 });
+                Assert.ThrowsAny<SerializationException>(() => other.Draw.LoadData(bad));
+                using (new FileStream(bad, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
                 // A setting saved by a version that had a property this one lacks is passed over
                 MemoryStream old = new MemoryStream();
                 BinaryFormatter f = new BinaryFormatter();

@@ -2359,11 +2359,17 @@ namespace WELRONEX.MetaDraw
                     stream = objSource as System.IO.Stream;
                 if (stream != null)
                 {
-                    LoadProperties(stream);
-                    // Only a file opened here is closed. A Stream supplied by the caller stays
-                    // open at its new position.
-                    if (opened)
-                        stream.Close();
+                    try
+                    {
+                        LoadProperties(stream);
+                    }
+                    finally
+                    {
+                        // Only a file opened here is closed, also when the load fails. A Stream
+                        // supplied by the caller stays open at its new position.
+                        if (opened)
+                            stream.Close();
+                    }
                 }
             }
         }
@@ -2383,10 +2389,16 @@ namespace WELRONEX.MetaDraw
                     stream = objDest as System.IO.Stream;
                 if (stream != null)
                 {
-                    SaveProperties(stream);
-                    // As with LoadData, a stream passed in by the caller is left open.
-                    if (opened)
-                        stream.Close();
+                    try
+                    {
+                        SaveProperties(stream);
+                    }
+                    finally
+                    {
+                        // As with LoadData, a stream passed in by the caller is left open.
+                        if (opened)
+                            stream.Close();
+                    }
                 }
             }
         }
