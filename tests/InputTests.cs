@@ -20,7 +20,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J15_MouseDrawsClicksSelectsAndKeysMoveAndType()
+        public void MouseDrawsClicksSelectsAndKeysMoveAndType()
         {
             using (Host h = new Host())
             {
@@ -67,7 +67,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J15_SensitivityEventMaskEditFlagsAndGrid()
+        public void SensitivityEventMaskEditFlagsAndGrid()
         {
             using (Host h = new Host())
             {
@@ -101,7 +101,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J15_HotSpotsEnterOverLeave()
+        public void HotSpotsEnterOverLeave()
         {
             using (Host h = new Host())
             {
@@ -123,7 +123,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J15_WheelKeyboardScrollAndBorder()
+        public void WheelKeyboardScrollAndBorder()
         {
             using (Host h = new Host())
             {

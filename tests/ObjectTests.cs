@@ -19,7 +19,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J4_AttributesGoToTheCurrentSelectedAndNewObjects()
+        public void AttributesGoToTheCurrentSelectedAndNewObjects()
         {
             using (Host h = new Host())
             {
@@ -66,7 +66,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J5_ObjectsAreCountedNavigatedChangedAndRemoved()
+        public void ObjectsAreCountedNavigatedChangedAndRemoved()
         {
             using (Host h = new Host())
             {
@@ -141,7 +141,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J6_ActionsChangeBoundsOrderAndCounts()
+        public void ActionsChangeBoundsOrderAndCounts()
         {
             using (Host h = new Host())
             {
@@ -189,7 +189,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J7_LinksAreFoundFromBothEndsAndDrawn()
+        public void LinksAreFoundFromBothEndsAndDrawn()
         {
             using (Host h = new Host())
             {
@@ -229,7 +229,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J8_ShadowsAreKeptAndDrawn()
+        public void ShadowsAreKeptAndDrawn()
         {
             using (Host h = new Host())
             {
@@ -250,7 +250,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J9_UndoAndRedoWithinTheLevels()
+        public void UndoAndRedoWithinTheLevels()
         {
             using (Host h = new Host())
             {

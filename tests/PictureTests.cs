@@ -25,7 +25,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J10_SavedDrawingLoadsBackAndPngShowsIt()
+        public void SavedDrawingLoadsBackAndPngShowsIt()
         {
             using (Host h = new Host())
             using (Host other = new Host())
@@ -76,7 +76,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J10_PictureBuffersAreDrawn()
+        public void PictureBuffersAreDrawn()
         {
             using (Host h = new Host())
             {
@@ -107,7 +107,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J10_FailingLoadsAndSavesReportTheirStatus()
+        public void FailingLoadsAndSavesReportTheirStatus()
         {
             using (Host h = new Host())
             {
@@ -124,7 +124,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J11_ClipboardCarriesObjectsToAnotherControl()
+        public void ClipboardCarriesObjectsToAnotherControl()
         {
             using (Host h = new Host())
             using (Host other = new Host())
@@ -142,7 +142,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J12_ExportEventsFireAndSkipLeavesAnObjectOut()
+        public void ExportEventsFireAndSkipLeavesAnObjectOut()
         {
             using (Host h = new Host())
             {
@@ -174,7 +174,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J13_ImageMapsGoBothWays()
+        public void ImageMapsGoBothWays()
         {
             using (Host h = new Host())
             {
@@ -202,7 +202,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J14_SettingsSavedFromOneControlLoadIntoAnother()
+        public void SettingsSavedFromOneControlLoadIntoAnother()
         {
             using (Host h = new Host())
             using (Host other = new Host())

@@ -12,7 +12,7 @@ namespace MetaDraw.Tests
     public class ViewTests
     {
         [Fact]
-        public void J1_HostedControlPaintsItsPicture()
+        public void HostedControlPaintsItsPicture()
         {
             using (Host h = new Host())
             {
@@ -29,7 +29,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J2_UnitsAndCoordinatesShareOneMapping()
+        public void UnitsAndCoordinatesShareOneMapping()
         {
             using (Host h = new Host())
             {
@@ -60,7 +60,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J3_ViewSettingsAreKeptAndDrawn()
+        public void ViewSettingsAreKeptAndDrawn()
         {
             // A new control starts with the defaults that its attributes declare
             MD fresh = new MD();
@@ -117,7 +117,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J16_AboutBoxShowsTheVersion()
+        public void AboutBoxShowsTheVersion()
         {
             using (Host h = new Host())
             {
@@ -141,7 +141,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J17_FlagsEditorSumsTheCheckedFlags()
+        public void FlagsEditorSumsTheCheckedFlags()
         {
             MD d = new MD();
             d.EventMask = EventMasks.OnHotspot;
@@ -161,7 +161,7 @@ namespace MetaDraw.Tests
         }
 
         [Fact]
-        public void J18_ModuleUninitializerRunsTheEngineCleanUp()
+        public void ModuleUninitializerRunsTheEngineCleanUp()
         {
             AppDomain domain = AppDomain.CreateDomain("unload", null, AppDomain.CurrentDomain.SetupInformation);
             UnloadRecord record = new UnloadRecord();
