@@ -31,10 +31,9 @@ namespace ModuleSupport
 
         public override string ToString()
         {
-            string str = (base.InnerException != null) ? base.InnerException.ToString() : string.Empty;
-            string str2 = (this.NestedException != null) ? this.NestedException.ToString() : string.Empty;
-            object[] args = new object[] { base.GetType(), (base.Message != null) ? base.Message : string.Empty, (str != null) ? str : string.Empty, (str2 != null) ? str2 : string.Empty };
-            return string.Format(formatString, args);
+            string inner = (base.InnerException != null) ? base.InnerException.ToString() : string.Empty;
+            string nested = (this.NestedException != null) ? this.NestedException.ToString() : string.Empty;
+            return string.Format(formatString, base.GetType(), (base.Message != null) ? base.Message : string.Empty, inner, nested);
         }
 
         // Properties

@@ -8,7 +8,7 @@ namespace WELRONEX.MetaDraw
 		: base(msg)
 		{
 		if ( (errCode >> 16) == 0 )
-			errCode = errCode |= unchecked( (int)0x80040000);
+			errCode |= unchecked( (int)0x80040000);
 		HResult = errCode;
 		}
 
