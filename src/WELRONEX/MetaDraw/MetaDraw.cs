@@ -19,7 +19,7 @@ namespace WELRONEX.MetaDraw
         private BorderStyle m_mBorderStyle;
         private CMDrawWrapper m_pMDraw;
 
-        #region Сontrol Events
+        #region Control Events
 
         /// <summary>
         /// Every window message is offered to the engine first, through three handlers tried in a
@@ -297,7 +297,7 @@ namespace WELRONEX.MetaDraw
             get
             {
                 if (m_pMDraw != null)
-                    return (m_pMDraw.bNoRepaint != 0) ? false : true;
+                    return (m_pMDraw.bNoRepaint == 0);
                 else
                     return false;
             }
@@ -357,11 +357,10 @@ namespace WELRONEX.MetaDraw
         [DefaultValue(false), MDSerializable]
         public bool ShowInvisible
         {
-            // The nested conditional returns false both when there is no engine and when
-            // bInvisible is zero.
+            // Returns false both when there is no engine and when bInvisible is zero.
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bInvisible != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (m_pMDraw.bInvisible != 0) : false;
             }
             // A repaint follows at once, so hidden objects appear or disappear immediately.
             set
@@ -470,7 +469,7 @@ namespace WELRONEX.MetaDraw
             // this setter.
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bZoomCenter != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (m_pMDraw.bZoomCenter != 0) : false;
             }
             set
             {
@@ -503,7 +502,7 @@ namespace WELRONEX.MetaDraw
             // the change.
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bHotSpots != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (m_pMDraw.bHotSpots != 0) : false;
             }
             set
             {
@@ -535,7 +534,7 @@ namespace WELRONEX.MetaDraw
             // Defaults to true when there is no engine, which matches the declared default.
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bShowOSWarning != 0) ? true : false : true;
+                return (m_pMDraw != null) ? (m_pMDraw.bShowOSWarning != 0) : true;
             }
             set
             {
@@ -567,7 +566,7 @@ namespace WELRONEX.MetaDraw
             // saving to track later changes.
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bPicChanged != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (m_pMDraw.bPicChanged != 0) : false;
             }
             set
             {
@@ -593,8 +592,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.rm(m_pMDraw, value);
-                    Module1.ahg(m_pMDraw, newValue, WHProperty.RPIC_XOFS);
+                    Module1.ahg(m_pMDraw, Module1.rm(m_pMDraw, value), WHProperty.RPIC_XOFS);
                 }
             }
         }
@@ -611,8 +609,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.ro(m_pMDraw, value);
-                    Module1.ahg(m_pMDraw, newValue, WHProperty.RPIC_YOFS);
+                    Module1.ahg(m_pMDraw, Module1.ro(m_pMDraw, value), WHProperty.RPIC_YOFS);
                 }
             }
         }
@@ -630,8 +627,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.rm(m_pMDraw, value);
-                    Module1.ahg(m_pMDraw, newValue, WHProperty.RPIC_XSIZE);
+                    Module1.ahg(m_pMDraw, Module1.rm(m_pMDraw, value), WHProperty.RPIC_XSIZE);
                 }
             }
         }
@@ -647,8 +643,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.ro(m_pMDraw, value);
-                    Module1.ahg(m_pMDraw, newValue, WHProperty.RPIC_YSIZE);
+                    Module1.ahg(m_pMDraw, Module1.ro(m_pMDraw, value), WHProperty.RPIC_YSIZE);
                 }
             }
         }
@@ -728,8 +723,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.rm(m_pMDraw, value);
-                    Module1.ahf(m_pMDraw, newValue, WHProperty.OPIC_XSIZE);
+                    Module1.ahf(m_pMDraw, Module1.rm(m_pMDraw, value), WHProperty.OPIC_XSIZE);
                 }
             }
         }
@@ -745,8 +739,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.ro(m_pMDraw, value);
-                    Module1.ahf(m_pMDraw, newValue, WHProperty.OPIC_YSIZE);
+                    Module1.ahf(m_pMDraw, Module1.ro(m_pMDraw, value), WHProperty.OPIC_YSIZE);
                 }
             }
         }
@@ -936,7 +929,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bKeyboardScroll != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (m_pMDraw.bKeyboardScroll != 0) : false;
             }
             set
             {
@@ -969,7 +962,7 @@ namespace WELRONEX.MetaDraw
             // Defaults to true when there is no engine, which matches the declared default.
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bScrollCheck != 0) ? true : false : true;
+                return (m_pMDraw != null) ? (m_pMDraw.bScrollCheck != 0) : true;
             }
             set
             {
@@ -1034,7 +1027,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (m_pMDraw.bViewAlign != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (m_pMDraw.bViewAlign != 0) : false;
             }
             // Only affects coordinates of later edits. Existing objects are not moved, so no
             // repaint is needed.
@@ -1162,8 +1155,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.rm(m_pMDraw, value);
-                    m_pMDraw.iClipLeft = newValue;
+                    m_pMDraw.iClipLeft = Module1.rm(m_pMDraw, value);
                 }
             }
         }
@@ -1179,8 +1171,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.ro(m_pMDraw, value);
-                    m_pMDraw.iClipTop = newValue;
+                    m_pMDraw.iClipTop = Module1.ro(m_pMDraw, value);
                 }
             }
         }
@@ -1196,8 +1187,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.rm(m_pMDraw, value);
-                    m_pMDraw.iClipWidth = newValue;
+                    m_pMDraw.iClipWidth = Module1.rm(m_pMDraw, value);
                 }
             }
         }
@@ -1213,8 +1203,7 @@ namespace WELRONEX.MetaDraw
             {
                 if (m_pMDraw != null)
                 {
-                    int newValue = Module1.ro(m_pMDraw, value);
-                    m_pMDraw.iClipHeight = newValue;
+                    m_pMDraw.iClipHeight = Module1.ro(m_pMDraw, value);
                 }
             }
         }
@@ -1468,7 +1457,7 @@ namespace WELRONEX.MetaDraw
             get
             {
                 // The engine reports font flags as ints. Any non-zero value counts as true.
-                return (m_pMDraw != null) ? (Module1.vf(m_pMDraw) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.vf(m_pMDraw) != 0) : false;
             }
             set
             {
@@ -1481,7 +1470,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (Module1.vg(m_pMDraw) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.vg(m_pMDraw) != 0) : false;
             }
             set
             {
@@ -1494,7 +1483,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (Module1.vh(m_pMDraw) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.vh(m_pMDraw) != 0) : false;
             }
             set
             {
@@ -1507,7 +1496,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (Module1.vi(m_pMDraw) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.vi(m_pMDraw) != 0) : false;
             }
             set
             {
@@ -1659,7 +1648,7 @@ namespace WELRONEX.MetaDraw
             // selected by OBJStatus. They report true for any non-zero result.
             get
             {
-                return (m_pMDraw != null) ? (Module1.aha(m_pMDraw, (int)OBJStatus.SVISIBLE) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.aha(m_pMDraw, (int)OBJStatus.SVISIBLE) != 0) : false;
             }
             set
             {
@@ -1685,7 +1674,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (Module1.aha(m_pMDraw, (int)OBJStatus.SSELECTED) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.aha(m_pMDraw, (int)OBJStatus.SSELECTED) != 0) : false;
             }
             set
             {
@@ -1698,7 +1687,7 @@ namespace WELRONEX.MetaDraw
         {
             get
             {
-                return (m_pMDraw != null) ? (Module1.aha(m_pMDraw, (int)OBJStatus.SOPEN) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.aha(m_pMDraw, (int)OBJStatus.SOPEN) != 0) : false;
             }
             set
             {
@@ -1789,7 +1778,7 @@ namespace WELRONEX.MetaDraw
             // (PictureSource.CheckClbrFormats), and its return status is discarded.
             set
             {
-                LoadPicture((object)value, PictureSource.CheckClbrFormats, PictureType.Default);
+                LoadPicture(value, PictureSource.CheckClbrFormats, PictureType.Default);
             }
         }
         /// <summary>
@@ -1989,7 +1978,7 @@ namespace WELRONEX.MetaDraw
             // Any non-zero engine value means that grouping is active.
             get
             {
-                return (m_pMDraw != null) ? (Module1.ael(m_pMDraw) != 0) ? true : false : false;
+                return (m_pMDraw != null) ? (Module1.ael(m_pMDraw) != 0) : false;
             }
             set
             {
