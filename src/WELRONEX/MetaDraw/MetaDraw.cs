@@ -2288,8 +2288,8 @@ namespace WELRONEX.MetaDraw
         /// <param name="clbrdMask">A bitwise combination of clipboard data formats</param>
         public ClipboardFormat CopyToClipboard(ClipboardFormat clbrdMask)
         {
-            // Omitting the source passes 0 to the engine.
-            return (m_pMDraw != null) ? (ClipboardFormat)Module1.acj(m_pMDraw, (int)clbrdMask, 0) : ClipboardFormat.None;
+            // Omitting the source copies the main picture.
+            return (m_pMDraw != null) ? (ClipboardFormat)Module1.acj(m_pMDraw, (int)clbrdMask, (int)PictureSource.Picture) : ClipboardFormat.None;
         }
         /// <summary>
         /// Transfers picture from the Clipboard to some member
@@ -2308,8 +2308,8 @@ namespace WELRONEX.MetaDraw
         /// <returns>An actual clipboard format of data that was copied</returns>
         public ClipboardFormat PasteFromClipboard(ClipboardFormat clbrdMask)
         {
-            // Omitting the destination passes 2 to the engine.
-            return (m_pMDraw != null) ? (ClipboardFormat)Module1.aci(m_pMDraw, (int)clbrdMask, 2) : ClipboardFormat.None;
+            // Omitting the destination pastes into PictureClip, a part of the main picture.
+            return (m_pMDraw != null) ? (ClipboardFormat)Module1.aci(m_pMDraw, (int)clbrdMask, (int)PictureSource.PictureClip) : ClipboardFormat.None;
         }
         /// <summary>
         /// Transfers picture from some source to some destination buffer
