@@ -2466,7 +2466,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region Scroll Event
         private EventHandler scrollHandlers;
 
         /// <summary>This event fires when user scrolls the picture</summary>
@@ -2496,7 +2496,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region Change Event
         private ChangeEventHandler changeHandlers;
 
         /// <summary>This event fires to indicate that the picture has been changed</summary>
@@ -2523,7 +2523,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region HitObject Event
         private HitObjectEventHandler hitObjectHandlers;
 
         /// <summary>
@@ -2552,7 +2552,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region HitObjectDouble Event
         private HitObjectEventHandler hitObjectDoubleHandlers;
 
         public event HitObjectEventHandler HitObjectDouble
@@ -2578,7 +2578,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region OnHotSpot Event
         private HotSpotEventHandler hotSpotHandlers;
 
         public event HotSpotEventHandler OnHotSpot
@@ -2604,7 +2604,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region Export Event
         private ExportEventHandler exportHandlers;
 
         public event ExportEventHandler Export
@@ -2630,7 +2630,7 @@ namespace WELRONEX.MetaDraw
 
         #endregion
 
-        #region Private Data Members
+        #region MouseWheel Event
         private MouseEventHandler mouseWheelHandlers;
 
         /// <summary>
